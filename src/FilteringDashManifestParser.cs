@@ -82,7 +82,7 @@ namespace Com.Google.Android.Exoplayer2.Source.Dash.Manifest
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [2];
 				// A null uri is passed to Java as a null reference rather than failing here.
-				__args [0] = new JniArgumentValue ((uri == null) ? IntPtr.Zero : ((global::Java.Lang.Object) uri).Handle);
+				__args [0] = new JniArgumentValue ((uri == null) ? IntPtr.Zero : uri.Handle);
 				__args [1] = new JniArgumentValue (native_inputStream);
 				// The returned local reference is handed to the wrapper, and the result is typed
 				// only as Java.Lang.Object.
