@@ -86,8 +86,7 @@ namespace Com.Google.Android.Exoplayer2.Source.Dash.Manifest
 				__args [1] = new JniArgumentValue (native_inputStream);
 				// The returned local reference is handed to the wrapper, and the result is typed
 				// only as Java.Lang.Object.
-				global::Java.Lang.Object __result = global::Java.Lang.Object.GetObject<global::Java.Lang.Object> (_members.InstanceMethods.InvokeAbstractObjectMethod ("parse.(Landroid/net/Uri;Ljava/io/InputStream;)Ljava/lang/Object;", this, __args).Handle, JniHandleOwnership.TransferLocalRef);
-				return __result;
+				return global::Java.Lang.Object.GetObject<global::Java.Lang.Object> (_members.InstanceMethods.InvokeAbstractObjectMethod ("parse.(Landroid/net/Uri;Ljava/io/InputStream;)Ljava/lang/Object;", this, __args).Handle, JniHandleOwnership.TransferLocalRef);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_inputStream);
 			}
